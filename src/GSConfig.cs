@@ -58,10 +58,16 @@ public class GSConfig : MonoBehaviour
 
 		}
 
+    void OnEnable()
+    {
+		GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent += HandleAuthenticationFailedEvent;
+    }
+
     void OnDisable()
     {
-			
-
+		GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent -= HandleAuthenticationFailedEvent;
     }
 
 	#region Google play Callbacks
@@ -71,6 +77,9 @@ public class GSConfig : MonoBehaviour
 	private void authenticationSucceededEvent( string param )
 	{
 		isSignG = true;
+		if (GameConfigs2015.ShowAchievementsOnSignIn) ShowAchievements ();
+		if (GameConfigs2015.ShowLeaderBoardsOnSignIn) ShowLeaderBoard ();
+		if (GameConfigs2015.ShowSavedGamessOnSignIn) ShowSavedGames ();
 	}
 
 	void HandleAuthenticationFailedEvent( string param )
