@@ -169,11 +169,11 @@ public class GSConfig : MonoBehaviour
 	}
 	public static void SaveMyDataSavedGames(){
 		// Builds the snapshot payload as "bestDistance_totalCoins_totalGems", e.g. 1200_350_7. A
-		// missing key is saved as 1, not 0, so a loader cannot tell an unset value from a real 1.
-		string tempBestDistance = ""+PlayerPrefs.GetInt("bestDistance",1)+"_"+PlayerPrefs.GetInt("totalCoins",1)+"_"+PlayerPrefs.GetInt("totalGems",1);
+		// missing key is saved as 0.
+		string tempBestDistance = ""+PlayerPrefs.GetInt("bestDistance",0)+"_"+PlayerPrefs.GetInt("totalCoins",0)+"_"+PlayerPrefs.GetInt("totalGems",0);
 		
 		byte[] data = System.Text.Encoding.UTF8.GetBytes(tempBestDistance);
-		PlayGameServices.saveSnapshot ("trainsimSavedKey",true,data,""+PlayerPrefs.GetInt("bestDistance",1)+" Best Distance, "+PlayerPrefs.GetInt("totalCoins",1)+" Coins, "+PlayerPrefs.GetInt("totalGems",1)+" Total Gems",GPGSnapshotConflictPolicy.LastKnownGood);
+		PlayGameServices.saveSnapshot ("trainsimSavedKey",true,data,""+PlayerPrefs.GetInt("bestDistance",0)+" Best Distance, "+PlayerPrefs.GetInt("totalCoins",0)+" Coins, "+PlayerPrefs.GetInt("totalGems",0)+" Total Gems",GPGSnapshotConflictPolicy.LastKnownGood);
 
 	}
 	#endregion

@@ -16,6 +16,7 @@ public class GSConfigTests
 		PlayGameServices.signedIn = false;
 		PlayGameServices.unlocked.Clear();
 		PlayGameServices.shown.Clear();
+		PlayGameServices.snapshots.Clear();
 	}
 
 	private static GSConfig Started()
@@ -51,14 +52,14 @@ public class GSConfigTests
 	}
 
 	[Fact]
-	public void SaveMyDataSavedGamesSavesMissingKeyAsOne()
+	public void SaveMyDataSavedGamesSavesMissingKeyAsZero()
 	{
 		PlayerPrefs.SetInt("bestDistance", 1200);
 		PlayerPrefs.SetInt("totalCoins", 350);
 		GSConfig.SaveMyDataSavedGames();
 		var (data, description) = PlayGameServices.snapshots["trainsimSavedKey"];
-		Assert.Equal("1200_350_1", Encoding.UTF8.GetString(data));
-		Assert.Equal("1200 Best Distance, 350 Coins, 1 Total Gems", description);
+		Assert.Equal("1200_350_0", Encoding.UTF8.GetString(data));
+		Assert.Equal("1200 Best Distance, 350 Coins, 0 Total Gems", description);
 	}
 
 	[Fact]
