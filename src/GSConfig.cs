@@ -4,7 +4,7 @@ using Prime31;
 
 public class GSConfig : MonoBehaviour
 {
-	private static  GSConfig obj;
+	private static  GSConfig instance;
 
 	//GPG
 	public static string LeaderBoardID = "LEADERBOARD_ID_PLACEHOLDER";
@@ -28,7 +28,7 @@ public class GSConfig : MonoBehaviour
 
 	void Awake(){
 		// Holds the most recent instance; a later GSConfig replaces it.
-		obj = this;
+		instance = this;
 	}
     // Use this for initialization
     void Start()
