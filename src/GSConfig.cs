@@ -170,9 +170,9 @@ public class GSConfig : MonoBehaviour
 	public static void SaveMyDataSavedGames(){
 		// Builds the snapshot payload as "bestDistance_totalCoins_totalGems", e.g. 1200_350_7. A
 		// missing key is saved as 0.
-		string tempBestDistance = ""+PlayerPrefs.GetInt("bestDistance",0)+"_"+PlayerPrefs.GetInt("totalCoins",0)+"_"+PlayerPrefs.GetInt("totalGems",0);
+		string payload = ""+PlayerPrefs.GetInt("bestDistance",0)+"_"+PlayerPrefs.GetInt("totalCoins",0)+"_"+PlayerPrefs.GetInt("totalGems",0);
 		
-		byte[] data = System.Text.Encoding.UTF8.GetBytes(tempBestDistance);
+		byte[] data = System.Text.Encoding.UTF8.GetBytes(payload);
 		PlayGameServices.saveSnapshot ("trainsimSavedKey",true,data,""+PlayerPrefs.GetInt("bestDistance",0)+" Best Distance, "+PlayerPrefs.GetInt("totalCoins",0)+" Coins, "+PlayerPrefs.GetInt("totalGems",0)+" Total Gems",GPGSnapshotConflictPolicy.LastKnownGood);
 
 	}
